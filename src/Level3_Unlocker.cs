@@ -1,0 +1,22 @@
+using System;
+
+[Serializable]
+public class Level3_Unlocker : UnityEngine.MonoBehaviour
+{
+    /// <summary>
+    /// Runs when another collider enters this trigger. Only the object named "Player" counts.
+    /// </summary>
+    public virtual void OnTriggerEnter(UnityEngine.Collider finish)
+    {
+        score doExist = null;
+        doExist = (score)this.GetComponent(typeof(score));
+        if (((UnityEngine.Object)finish.gameObject).name == "Player")
+        {
+            // Marks this level as unlocked. Then score.Paraver runs before score.dh is read, so
+            // the stored Score reflects that call.
+            UnityEngine.PlayerPrefs.SetInt("SavedLevel3", 3);
+            score.Paraver();
+            UnityEngine.PlayerPrefs.SetInt("Score", score.dh);
+        }
+    }
+}
