@@ -91,7 +91,7 @@ void Touch(GameObject one, GameObject other)
 void Build()
 {
     var unlocker = Type.GetType($"Level{Application.loadedLevel}_Unlocker, Program");
-    if (Application.loadedLevelName != null || unlocker == null)
+    if (unlocker == null)
     {
         Console.WriteLine($"  {Application.loadedLevelName ?? "level " + Application.loadedLevel} was asked for; it has no scene here");
         return;
