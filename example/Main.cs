@@ -124,7 +124,7 @@ void Build()
 
 Dictionary<string, string> State()
 {
-    var state = Enumerable.Range(1, 25).Select(level => "SavedLevel" + level).Append("Player").Append("Score")
+    var state = Enumerable.Range(1, 25).Select(level => "SavedLevel" + level).Append("Score")
         .ToDictionary(key => key, key => PlayerPrefs.HasKey(key) ? PlayerPrefs.GetInt(key).ToString() : "not saved");
     state["score.dh"] = score.dh.ToString();
     state["time scale"] = Time.timeScale.ToString();

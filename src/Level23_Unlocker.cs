@@ -12,7 +12,7 @@ public class Level23_Unlocker : UnityEngine.MonoBehaviour
         doExist = (score)this.GetComponent(typeof(score));
         if (((UnityEngine.Object)finish.gameObject).name == "Polcar")
         {
-            UnityEngine.PlayerPrefs.SetInt("Player", 23);
+            UnityEngine.PlayerPrefs.SetInt("SavedLevel23", 23);
             // score.Paraver runs before score.dh is read, so the stored Score reflects that call.
             // Each entry of the matching object repeats both saves.
             score.Paraver();

@@ -41,7 +41,7 @@ public class gameover : UnityEngine.MonoBehaviour
             ((CarControl)this.GetComponent(typeof(CarControl))).motorInput = 0;
             ((CarControl)this.GetComponent(typeof(CarControl))).brakeInput = 1;
             ((CarControl)this.GetComponent(typeof(CarControl))).handbrakeInput = 1;
-            ((CarControl)this.GetComponent(typeof(CarControl))).steerInput = 1;
+            ((CarControl)this.GetComponent(typeof(CarControl))).steerInput = 0;
             // This freezes physics and all time-scaled updates. OnGUI still runs, so the buttons
             // below stay usable.
             UnityEngine.Time.timeScale = 0.0F;

@@ -81,11 +81,11 @@ public class JobTests
     {
         var finish = Finish(23);
         finish.SendMessage("OnTriggerEnter", Thing("Player"));
-        Assert.False(PlayerPrefs.HasKey("Player") || PlayerPrefs.HasKey("Score"));
+        Assert.False(PlayerPrefs.HasKey("SavedLevel23") || PlayerPrefs.HasKey("Score"));
 
         finish.SendMessage("OnTriggerEnter", Thing("Polcar"));
         finish.SendMessage("OnTriggerEnter", Thing("Polcar"));
-        Assert.Equal(23, PlayerPrefs.GetInt("Player"));
+        Assert.Equal(23, PlayerPrefs.GetInt("SavedLevel23"));
         Assert.Equal(200, PlayerPrefs.GetInt("Score"));
     }
 
@@ -108,7 +108,7 @@ public class JobTests
         Assert.False(over.Kapa.activeSelf || over.Kapa2.activeSelf);
         Assert.True(over.finishses.activeSelf);
         Assert.All(Controls, control => Assert.False(((Behaviour)over.GetComponent(control)).enabled));
-        Assert.Equal((0, 0F, 1F, 1F, 1F), (car.gearInput, car.motorInput, car.brakeInput, car.handbrakeInput, car.steerInput));
+        Assert.Equal((0, 0F, 1F, 1F, 0F), (car.gearInput, car.motorInput, car.brakeInput, car.handbrakeInput, car.steerInput));
         Assert.Equal(0.0F, Time.timeScale);
     }
 
@@ -150,6 +150,6 @@ public class JobTests
         Finish(23).SendMessage("OnTriggerEnter", Thing("Polcar"));
 
         new GameObject("wipe").AddComponent<DeleteAllPrefs>().gameObject.SendMessage("Start");
-        Assert.DoesNotContain(new[] { "SavedLevel4", "Player", "Score" }, PlayerPrefs.HasKey);
+        Assert.DoesNotContain(new[] { "SavedLevel4", "SavedLevel23", "Score" }, PlayerPrefs.HasKey);
     }
 }
