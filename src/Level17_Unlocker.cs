@@ -10,7 +10,7 @@ public class Level17_Unlocker : UnityEngine.MonoBehaviour
     {
         score doExist = null;
         doExist = (score)this.GetComponent(typeof(score));
-        if (((UnityEngine.Object)finish.gameObject).name == "Player")
+        if (finish.gameObject.name == "Player")
         {
             // Marks this level as unlocked. Then score.Paraver runs before score.dh is read, so
             // the stored Score reflects that call.

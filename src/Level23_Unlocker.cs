@@ -10,7 +10,7 @@ public class Level23_Unlocker : UnityEngine.MonoBehaviour
     {
         score doExist = null;
         doExist = (score)this.GetComponent(typeof(score));
-        if (((UnityEngine.Object)finish.gameObject).name == "Polcar")
+        if (finish.gameObject.name == "Polcar")
         {
             UnityEngine.PlayerPrefs.SetInt("SavedLevel23", 23);
             // score.Paraver runs before score.dh is read, so the stored Score reflects that call.
