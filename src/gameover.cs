@@ -25,7 +25,7 @@ public class gameover : UnityEngine.MonoBehaviour
     {
         // The match is on the exact object name, so renaming that trigger object in the scene
         // stops game over from firing.
-        if (((UnityEngine.Object)coll.gameObject).name == "gameover")
+        if (coll.gameObject.name == "gameover")
         {
             this.Kapa.SetActive(false);
             this.Kapa2.SetActive(false);
@@ -33,10 +33,10 @@ public class gameover : UnityEngine.MonoBehaviour
             // Each GetComponent below expects the component on this same object. If one is
             // missing, the cast gives null and the line throws.
             this.finishses.SetActive(true);
-            ((UnityEngine.Behaviour)(Direksiyon)this.GetComponent(typeof(Direksiyon))).enabled = false;
-            ((UnityEngine.Behaviour)(gazled)this.GetComponent(typeof(gazled))).enabled = false;
-            ((UnityEngine.Behaviour)(frenled)this.GetComponent(typeof(frenled))).enabled = false;
-            ((UnityEngine.Behaviour)(elfrenled)this.GetComponent(typeof(elfrenled))).enabled = false;
+            ((Direksiyon)this.GetComponent(typeof(Direksiyon))).enabled = false;
+            ((gazled)this.GetComponent(typeof(gazled))).enabled = false;
+            ((frenled)this.GetComponent(typeof(frenled))).enabled = false;
+            ((elfrenled)this.GetComponent(typeof(elfrenled))).enabled = false;
             ((CarControl)this.GetComponent(typeof(CarControl))).gearInput = 0;
             ((CarControl)this.GetComponent(typeof(CarControl))).motorInput = 0;
             ((CarControl)this.GetComponent(typeof(CarControl))).brakeInput = 1;
@@ -56,7 +56,7 @@ public class gameover : UnityEngine.MonoBehaviour
     {
         // Drawn every GUI pass while GaMeover stays true. Nothing in this class ever sets it back
         // to false.
-        if (this.GaMeover == true)
+        if (this.GaMeover)
         {
             // The group origin is offset from screen centre. On a 1920x1080 screen it starts at
             // (810, 490). All sizes use integer division.
