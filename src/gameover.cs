@@ -61,10 +61,10 @@ public class gameover : UnityEngine.MonoBehaviour
             // The group origin is offset from screen centre. On a 1920x1080 screen it starts at
             // (810, 490). All sizes use integer division.
             UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 150, UnityEngine.Screen.height / 2 - 50,
-                    UnityEngine.Screen.width / 1 / 1, UnityEngine.Screen.height / 1 / 1));
-            UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 15, UnityEngine.Screen.height / 600, UnityEngine.Screen.width / 5 / 1,
-                    UnityEngine.Screen.width / 8 / 1), "Game Over", this.s1);
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 6, 30, UnityEngine.Screen.width / 16 / 1, UnityEngine.Screen.width / 16 / 1),
+                    UnityEngine.Screen.width, UnityEngine.Screen.height));
+            UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 15, UnityEngine.Screen.height / 600, UnityEngine.Screen.width / 5,
+                    UnityEngine.Screen.width / 8), "Game Over", this.s1);
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 6, 30, UnityEngine.Screen.width / 16, UnityEngine.Screen.width / 16),
                     this.RestartTexture, this.s2))
             {
                 // timeScale is kept across scene loads, so it must be reset to 1 here or the
@@ -73,7 +73,7 @@ public class gameover : UnityEngine.MonoBehaviour
                 UnityEngine.Time.timeScale = 1.0F;
             }
 
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 11, 30, UnityEngine.Screen.width / 16 / 1, UnityEngine.Screen.width / 16 / 1),
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 11, 30, UnityEngine.Screen.width / 16, UnityEngine.Screen.width / 16),
                     this.ExitTexture, this.s2))
             {
                 // The reset is needed here too, or the menu scene opens at time scale 0.
